@@ -4,6 +4,8 @@ using System.Drawing;
 
 partial class MyForm : Form
 {
+  private Rectangle frameRect;
+
   public static void Main()
   {
     Form MyForm = new MyForm();
