@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace PlayMeta
 {
@@ -66,6 +67,22 @@ namespace PlayMeta
 		public bool EnlistRecordsCallback(EmfPlusRecordType recordType, int flags, int dataSize, IntPtr recordData, PlayRecordCallback callbackData)
 		{
 			frmItems.lbRecords.Items.Add(recordType.ToString(), true);
+			return true;
+		}
+
+		public bool DrawRecordsCallback(EmfPlusRecordType recordType, int flags, int dataSize, IntPtr recordData, PlayRecordCallback callbackData)
+		{
+			if (frmItems.lbRecords.GetItemChecked(curRecord))
+			{
+				byte[] data = null;
+				if (recordData != IntPtr.Zero)
+				{
+					data = new byte[dataSize];
+					Marshal.Copy(recordData, data, 0, dataSize);
+				}
+				mfImage.PlayRecord(recordType, flags, dataSize, data);
+			}
+			curRecord++;
 			return true;
 		}
 
