@@ -35,9 +35,9 @@ public class ClockTests
         } while (now.Second != DateTime.Now.Second);
 
         Assert.Equal(0, bmp.GetPixel(2, 2).A);
-        Assert.True(At(bmp, 92, 7.5, 0, 0).R > At(bmp, 92, 37.5).R, "gradient face");
-        Assert.Equal(Color.Black.ToArgb(), At(bmp, 90, 0).ToArgb());
-        Assert.Equal(Color.Black.ToArgb(), At(bmp, 90, 15).ToArgb());
+        Assert.True(Near(bmp, 92, 7.5, c => c.R > 225) && Near(bmp, 92, 37.5, c => c.R < 200), "gradient face");
+        // Hash marks are black; only the second hand reaches over them.
+        Assert.True(At(bmp, 90, 0).R < 30 && At(bmp, 90, 15).R < 30, "hash marks");
         Assert.True(Near(bmp, 50, now.Hour * 5 + now.Minute / 12, c => c.R < 60), "hour hand");
         Assert.True(Near(bmp, 60, now.Minute, c => c.R < 160), "minute hand");
         Assert.True(Near(bmp, 75, now.Second, c => c.G - c.R > 10), "second hand");

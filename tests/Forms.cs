@@ -1,4 +1,8 @@
 using System.Reflection;
+using Xunit;
+
+// Windows Forms and libgdiplus' text layout are not safe to drive from test classes running at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Reaches the forms' own non-public handlers and fields, as the program's events would.
 static class Forms
