@@ -28,8 +28,7 @@ namespace GDIPlusClock
         {
             Point basePoint = new Point(this.ClientRectangle.Width / 2, this.ClientRectangle.Height / 2);
             double angle = -((seconds - 15) % 60) * Math.PI / 30;
-            Point result = new Point(basePoint.X + (int)(radius * Math.Cos(angle)), basePoint.Y - (int)(radius * Math.Sin(angle)));
-            return result;
+            return new Point(basePoint.X + (int)(radius * Math.Cos(angle)), basePoint.Y - (int)(radius * Math.Sin(angle)));
         }
 
         private void frmClock_Paint(object sender, PaintEventArgs e)
@@ -82,12 +81,12 @@ namespace GDIPlusClock
             }
             // Pen, for hour hand
             Pen penHour = new Pen(Color.Black, 8);
-            float[] floats;
             try
             {
                 penHour.StartCap = LineCap.Flat;
                 penHour.EndCap = LineCap.DiamondAnchor;
-                floats = new float[] {
+                // Add detail to line
+                penHour.CompoundArray = new float[] {
 				0.0f,
 				0.2f,
 				0.5f,
@@ -95,8 +94,6 @@ namespace GDIPlusClock
 				0.9f,
 				1.0f
 			};
-                // Add detail to line
-                penHour.CompoundArray = floats;
                 g.DrawLine(penHour, this.RadialPoint(15, (30 + ((now.Hour * 5) + (now.Minute / 12)))), this.RadialPoint((int)(radius * 0.75), (now.Hour * 5) + (now.Minute / 12)));
             }
             finally
